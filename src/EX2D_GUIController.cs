@@ -149,11 +149,11 @@ public class EX2D_GUIController : MonoBehaviour
 			this.mPrevInputPosition = this.aInputPosition;
 			OnTouchMoved();
 		}
-		else if (touchPhase == TouchPhase.Ended)
+		else if (touchPhase == TouchPhase.Ended || touchPhase == TouchPhase.Canceled)
 		{
-			// A subclass returning false here suppresses the click; the scale reset below still
-			// runs.
-			bool isEnded = OnTouchEnded();
+			// A cancelled touch or a subclass returning false here suppresses the click; the scale
+			// reset below still runs.
+			bool isEnded = touchPhase == TouchPhase.Ended && OnTouchEnded();
 
 			if(isEnded)
 			{

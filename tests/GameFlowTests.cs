@@ -86,6 +86,11 @@ public class GameFlowTests
 		Input.mousePosition = new Vector3(10, 10, 0);
 		Input.ReleaseMouseButton(0);
 		Program.Frames(1);
+		Input.AddTouch(new Touch { position = new Vector2(140, 300), phase = TouchPhase.Began });
+		Program.Frames(1);
+		Input.AddTouch(new Touch { position = new Vector2(140, 300), phase = TouchPhase.Canceled });
+		Program.Frames(1);
+		Assert.Equal(1f, ok.transform.localScale.x);
 		ok.ButtonEnable = false;
 		Program.Tap(140, 300);
 		Assert.Equal(EX2D_GUIController.State.Opened, dialog.GetState());

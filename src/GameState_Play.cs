@@ -46,8 +46,8 @@ public class GameState_Play : State<GameController>
 		}
 
 		// À•W‚Ì•Ï–Í
-		float scaleX = Screen.width  / 480f;
-		float scaleY = Screen.height / 800f;
+		float scaleX = Screen.width  / Property.screen.x;
+		float scaleY = Screen.height / Property.screen.y;
 		
 		// ƒfƒoƒbƒOˆ—
 		if (debugParam == null) {

@@ -51,8 +51,6 @@ public class Princess : MonoBehaviour
 	public void CheckWaitStatus(){
 		//MainCameraを取得
 		MainCamera MainCamera = GameObject.Find ("MainCamera").GetComponent<MainCamera> ();
-		//ActionHelperを取得
-		ActionHelper ActionHelper = GameObject.Find ("MainCamera").GetComponent<ActionHelper> ();
 
 		//もしMainCameraが動いていたら
 		if (MainCamera.Status () == "Moving") {

@@ -90,9 +90,9 @@ public class StageTests
 		{
 			stage.SetStageForDebug(5);
 			Assert.Equal(4, Game.Find<Param>("Param").GetClearNum());
-			Program.Tap(10, 800 - 160);
+			Program.Tap(10, Screen.height - 160);
 			Assert.True(life.GetUndeadForDebug());
-			Program.Tap(200, 800 - 200);
+			Program.Tap(200, Screen.height - 200);
 			Assert.True(life.dead);
 			Assert.False(stage.isGameStarted());
 			Assert.Equal(GameController.STATE.GAMEOVER, controller.GetState());
